@@ -5,18 +5,16 @@ using System.Drawing;
 namespace GMap.NET.WindowsForms
 {
     /// <summary>
-    /// A layer of routes and markers drawn on the map
+    /// A layer of routes and markers drawn on the map; its id names it only for the caller
     /// </summary>
     public class GMapOverlay
     {
         public GMapOverlay(string id)
         {
-            Id = id;
             Markers = new List<GMapMarker>();
             Routes = new List<GMapRoute>();
         }
 
-        public string Id { get; private set; }
         public List<GMapMarker> Markers { get; private set; }
         public List<GMapRoute> Routes { get; private set; }
     }
