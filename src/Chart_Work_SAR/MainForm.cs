@@ -2,7 +2,6 @@ namespace Chart_Work_SAR
 {
     using System;
     using System.Collections.Generic;
-    using System.Net;
     using System.Windows.Forms;
 
     using GMap.NET;
@@ -243,20 +242,11 @@ namespace Chart_Work_SAR
         }
 
         /// <summary>
-        /// Sets up the proxy and the map at the datum. A failed test request through the proxy
-        /// ends ProxyConnection with a WebException, which means not connected.
+        /// Sets up the proxy and the map at the datum
         /// </summary>
         private void MainForm_Load(object sender, EventArgs e)
         {
-            bool isConnected;
-            try
-            {
-                isConnected = InternetConnection.ProxyConnection();
-            }
-            catch (WebException)
-            {
-                isConnected = false;
-            }
+            bool isConnected = InternetConnection.ProxyConnection();
             this.chart.InitializeMap(isConnected, (double)this.numericUpDown_latitude.Value,
                 (double)this.numericUpDown_longitude.Value, 10);
         }

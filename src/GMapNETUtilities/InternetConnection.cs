@@ -34,11 +34,19 @@ namespace GMapNETUtilities
             {
                 IWebProxy proxy = WebRequest.DefaultWebProxy;
                 proxy.Credentials = CredentialCache.DefaultCredentials;
-                WebClient wc = new WebClient { Proxy = proxy };
-                // Test request through the credentialed proxy; if it fails, WebClient throws a
-                // WebException out of this method instead of returning false.
-                wc.DownloadString("http://www.google.com");
-                GMapProvider.WebProxy = WebRequest.DefaultWebProxy;
+                // Test request through the credentialed proxy; if it fails, there is no connection.
+                using (WebClient wc = new WebClient { Proxy = proxy })
+                {
+                    try
+                    {
+                        wc.DownloadString("http://www.google.com");
+                        GMapProvider.WebProxy = WebRequest.DefaultWebProxy;
+                    }
+                    catch (WebException)
+                    {
+                        value = false;
+                    }
+                }
             }
             return value;
         }

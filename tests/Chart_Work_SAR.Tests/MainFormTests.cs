@@ -1,8 +1,10 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using Chart_Work_SAR;
+using GMap.NET;
 using GMap.NET.MapProviders;
 using GMap.NET.WindowsForms;
 using Xunit;
@@ -39,10 +41,25 @@ public class MainFormTests : IDisposable
     }
 
     [Fact]
-    public void ButtonsPlotEachPatternDrawTheGridExportAndChangeTheMapType()
+    public void StartsOfflineAndButtonsPlotEachPatternDrawTheGridExportAndChangeTheMapType()
     {
         using (MainForm form = new MainForm())
         {
+            // The start, with the proxy's test request refused: the map starts offline
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+            GMaps.Instance.Mode = AccessMode.ServerAndCache;
+            try
+            {
+                typeof(Form).GetMethod("OnLoad", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form, new object[] { EventArgs.Empty });
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+            }
+            Assert.Equal(AccessMode.CacheOnly, GMaps.Instance.Mode);
+
             Find<TextBox>(form, "textBox_name").Text = Path.Combine(dir, "T");
             GMapControl map = Find<GMapControl>(form, "gMapControl1");
             // pattern, its file and the overlays it draws: the routes, then one a marker
