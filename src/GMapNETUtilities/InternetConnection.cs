@@ -14,9 +14,7 @@ namespace GMapNETUtilities
         private static bool CheckForInternetConnection()
         {
             // This is true when any network interface is up, even without a route to the internet.
-            bool value = NetworkInterface.GetIsNetworkAvailable();
-
-            return value;
+            return NetworkInterface.GetIsNetworkAvailable();
         }
 
         /// <summary>
@@ -24,8 +22,7 @@ namespace GMapNETUtilities
         /// </summary>
         public static bool ProxyConnection()
         {
-            bool value = false;
-            value = CheckForInternetConnection();
+            bool value = CheckForInternetConnection();
             if (!value)
             {
                 MessageBox.Show("NO Internet Connection\n\nAccessMode.CacheOnly", "Error:");

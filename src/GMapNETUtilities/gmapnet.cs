@@ -279,11 +279,10 @@ namespace GMapNETUtilities
         {
             // WayPoint B and L are latitude and longitude in degrees and map directly to
             // PointLatLng.
-            WayPoint[] points = wpt.ToArray();
             List<PointLatLng> plat = new List<PointLatLng>();
-            for (int i = 0; i < points.Length; i++)
+            for (int i = 0; i < wpt.Count; i++)
             {
-                plat.Add(new GMap.NET.PointLatLng(points[i].B, points[i].L));
+                plat.Add(new GMap.NET.PointLatLng(wpt[i].B, wpt[i].L));
             }
             plotRoute(plat, color);
         }
@@ -306,19 +305,9 @@ namespace GMapNETUtilities
             plotRoute(wpt, color);
 
             // create markers for ends of the search pattern
-            String Bstr = outformat.B2str(B1);
-            String Lstr = outformat.L2str(L1);
-            String Bandl = Bstr + "   " + Lstr;
-
             // The trailing newline in the name places the coordinate line added by the overload on
             // its own line in the tooltip.
             plotWayPoint(B1, L1, "Departure\n", GMarkerGoogleType.green);
-
-
-
-            Bstr = outformat.B2str(B2);
-            Lstr = outformat.L2str(L2);
-            Bandl = Bstr + "   " + Lstr;
 
             // The destination is plotted last, so the map ends centred on it.
             plotWayPoint(B2, L2, "Destination\n", GMarkerGoogleType.green);
@@ -441,9 +430,7 @@ namespace GMapNETUtilities
         public List<PointLatLng> WaypointsExpandingSquareSearchPattern(double B0, double L0,
             double R0, double S, int n)
         {
-            List<PointLatLng> exp = SARpatterns.ExpandingSquareSearchPattern(B0, L0, R0, S, n);
-
-            return exp;
+            return SARpatterns.ExpandingSquareSearchPattern(B0, L0, R0, S, n);
         }
 
         /// <summary>
@@ -514,10 +501,8 @@ namespace GMapNETUtilities
         {
             // Bcsp and Lcsp are filled in by the pattern calculation; they are outputs, not
             // inputs.
-            List<PointLatLng> sss = SARpatterns.SectorSearchPattern(B0, L0, R0, legD,
+            return SARpatterns.SectorSearchPattern(B0, L0, R0, legD,
                 out Bcsp, out Lcsp);
-
-            return sss;
         }
 
         public void plotSectorSearchPattern(double B0, double L0, double Bcsp, double Lcsp,
@@ -590,10 +575,8 @@ namespace GMapNETUtilities
         {
             // leftRight is passed through unchanged to choose which side of the datum the legs are
             // laid on.
-            List<PointLatLng> sss = SARpatterns.ParallelSearchPattern(B0, L0, R0, legD1, legD2, nLegs,
+            return SARpatterns.ParallelSearchPattern(B0, L0, R0, legD1, legD2, nLegs,
                 leftRight, out Bcsp, out Lcsp);
-
-            return sss;
         }
 
         public void plotParallelSearchPattern1SRU(double B0, double L0, double Bcsp, double Lcsp,
