@@ -226,9 +226,9 @@ namespace GMapNETUtilities
             // The pen width is fixed at 3 pixels for every route.
             r.Stroke = new Pen(color, 3);
             r.Stroke.DashStyle = style;
-            GMapOverlay markersOverlay = new GMapOverlay(name);
-            markersOverlay.Routes.Add(r);
-            gMapControl1.Overlays.Add(markersOverlay);
+            GMapOverlay routeOverlay = new GMapOverlay(name);
+            routeOverlay.Routes.Add(r);
+            gMapControl1.Overlays.Add(routeOverlay);
 
             // The map view follows the last route plotted, so drawing several routes leaves the
             // view fitted to the final one; any plotWayPoint call afterwards moves the centre
@@ -402,8 +402,8 @@ namespace GMapNETUtilities
     public class plotSARpatternsGMapNET : plotGMapNET
     {
         /// <summary>
-        /// This shares the control passed to the base class, so the clear above affects everything
-        /// the base methods draw.
+        /// This shares the control passed to the base class, so the clear in the constructor
+        /// removes everything the base methods drew.
         /// </summary>
         GMapControl gMapControl1;
         public string patternName;
